@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class ExitPanel : MonoBehaviour
+{
+
+	public Transform Panel;
+
+	public virtual void  ExitApp()
+	{
+		Application.Quit();
+	}
+
+	public virtual void  QuitPanel()
+	{
+		pet.Animate((((Component) this).GetComponent("Animator") as Animator), "moveout");
+	}
+
+	public virtual void  PanelIn()
+	{
+		pet.Animate((((Component) this).GetComponent("Animator") as Animator), "movein");
+	}
+
+	public virtual void  Update()
+	{
+		// The Escape key, which is Back on Android, slides the quit panel in.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			PanelIn();
+		}
+	}
+
+	public virtual void  Main()
+	{
+	}
+}
