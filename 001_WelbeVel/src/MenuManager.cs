@@ -1,5 +1,4 @@
 using UnityEngine;
-using WelbeVel.HouseAds.Api;
 
 /// <summary>
 /// Keeps a level ID and hands it to SwitchScene when LoadLevel is called.

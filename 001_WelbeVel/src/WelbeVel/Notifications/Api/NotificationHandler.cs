@@ -149,17 +149,17 @@ namespace WelbeVel.Notifications.Api
 
         void OnRemoteNotificationClickedEvent(Notification notification)
         {
-            Debug.Log("OnRemoteNotificationReceivedEvent - Notification : " + notification.Title + " " + notification.Text);
+            Debug.Log("OnRemoteNotificationClickedEvent - Notification : " + notification.Title + " " + notification.Text);
         }
 
         void OnRemoteFinishedRegister(string arg1, string arg2)
         {
-            Debug.Log("OnRemoteNotificationReceivedEvent - devicetoken : " + arg1 + " || error : " + arg2);
+            Debug.Log("OnRemoteFinishedRegister - devicetoken : " + arg1 + " || error : " + arg2);
         }
 
         void OnLocalNotificationReceivedEvent(Notification notification)
         {
-            Debug.Log("OnRemoteNotificationReceivedEvent - Notification : " + notification.Title + " " + notification.Text);
+            Debug.Log("OnLocalNotificationReceivedEvent - Notification : " + notification.Title + " " + notification.Text);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace WelbeVel.Notifications.Api
         /// </summary>
         static void OnLocalNotificationClickedEvent(Notification notification)
         {
-            Debug.Log("OnRemoteNotificationReceivedEvent - Notification : " + notification.Title + " " + notification.Text);
+            Debug.Log("OnLocalNotificationClickedEvent - Notification : " + notification.Title + " " + notification.Text);
         }
     }
 }

@@ -1,0 +1,7 @@
+namespace WelbeVel.Ads.Api
+{
+	public interface IAdNetworkInit
+	{
+		void Init (params object[] parameters);
+	}
+}

@@ -1,0 +1,7 @@
+namespace WelbeVel.Ads.Api
+{
+	public interface IAdvertisement
+	{
+		IAdHandler AdHandler { get; }
+	}
+}

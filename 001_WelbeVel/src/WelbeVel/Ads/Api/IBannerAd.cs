@@ -1,0 +1,13 @@
+namespace WelbeVel.Ads.Api
+{
+	public interface IBannerAd
+	{
+		void ShowBannerAd ();
+
+		void HideBannerAd ();
+
+		void DestroyBannerAd ();
+
+		bool IsBannerAdAvailable ();
+	}
+}

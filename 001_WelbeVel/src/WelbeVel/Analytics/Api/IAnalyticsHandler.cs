@@ -1,0 +1,7 @@
+namespace WelbeVel.Analytics.Api
+{
+	public interface IAnalyticsHandler
+	{
+		void LogScreen(string name);
+	}
+}
