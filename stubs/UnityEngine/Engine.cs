@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		private static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		private static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+		private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 		private static string pendingScene;
 		private static bool pendingAdditive;
 		private static AsyncOperation pendingOperation;
@@ -139,15 +139,14 @@ namespace UnityEngine
 		internal static void Call(MonoBehaviour behaviour, string message)
 		{
 			Type type = behaviour.GetType();
-			string key = type.AssemblyQualifiedName + "." + message;
 			MethodInfo method;
-			if (!messages.TryGetValue(key, out method))
+			if (!messages.TryGetValue((type, message), out method))
 			{
 				for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
 				{
 					method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 				}
-				messages[key] = method;
+				messages[(type, message)] = method;
 			}
 			if (method != null)
 			{
@@ -168,9 +167,12 @@ namespace UnityEngine
 			coroutine.operation = coroutine.routine.Current as AsyncOperation;
 		}
 
+		/// <summary>
+		/// Remove marks what it takes away as destroyed, so no list needs searching here.
+		/// </summary>
 		private static bool Live(MonoBehaviour behaviour)
 		{
-			return !behaviour.destroyed && behaviour.gameObject.activeSelf && objects.Contains(behaviour.gameObject);
+			return !behaviour.destroyed && behaviour.gameObject.activeSelf;
 		}
 
 		private static List<MonoBehaviour> Behaviours(Predicate<MonoBehaviour> match)
