@@ -205,7 +205,7 @@ public static class Program
 			{
 				throw new TimeoutException(tool + ": the bar stopped filling.");
 			}
-			Transform patch = Array.Find(dirt, d => d.GetComponent<CanvasGroup>().alpha > 0f) ?? dirt[0];
+			Transform patch = Array.Find(dirt, Shown) ?? dirt[0];
 			Input.mousePosition = patch.position;
 			onDrag();
 			Frame();

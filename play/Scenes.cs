@@ -131,8 +131,7 @@ public static class Scenes
 		Sprite[] placed = new Sprite[redo];
 		for (int i = 0; i < redo; i++)
 		{
-			redoItems[i].GetComponent<CanvasGroup>().blocksRaycasts = false;
-			redoItems[i].GetComponent<CanvasGroup>().interactable = false;
+			pet.Drag(redoItems[i], false);
 			redoItems[i].gameObject.AddComponent<Image>().sprite = Art("out of place")[0];
 			placed[i] = Art("put back")[0];
 		}
@@ -160,10 +159,8 @@ public static class Scenes
 		RectTransform rect = (RectTransform) new GameObject(name).transform;
 		rect.position = new Vector3(x, y, 100f);
 		rect.sizeDelta = new Vector2(width, height);
-		CanvasGroup group = rect.gameObject.AddComponent<CanvasGroup>();
-		group.alpha = shown ? 1f : 0f;
-		group.blocksRaycasts = shown;
-		group.interactable = shown;
+		rect.gameObject.AddComponent<CanvasGroup>();
+		pet.Enable(rect, shown);
 		return rect;
 	}
 
