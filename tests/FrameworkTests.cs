@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Assets.WelbeVel.Logging.Impl;
 using UnityEngine;
@@ -96,7 +97,7 @@ public class FrameworkTests : EngineTest
 	}
 
 	[Fact]
-	public void HeyzapAdNetworkForwardsEachEventToTheGameOnce()
+	public void HeyzapAdNetworkForwardsEveryEventToTheGame()
 	{
 		Heyzap();
 		HeyzapAdNetwork ads = new HeyzapAdNetwork();
@@ -107,8 +108,11 @@ public class FrameworkTests : EngineTest
 		{
 			ads.PreloadRewardedVideoAd();
 			ads.ShowRewardedVideoAds();
+			ads.PreloadInterstitialAd();
+			ads.ShowInterstitialAd();
 		}
-		Assert.Equal(new[] { "video fetch failed", "video available", "video show", "video complete", "video hide" }, events);
+		string[] round = { "video available", "video show", "video complete", "video hide", "interstitial available", "interstitial show", "interstitial hide" };
+		Assert.Equal(new[] { "video fetch failed" }.Concat(round).Concat(round), events);
 	}
 
 	private static HeyzapHandler Heyzap()
@@ -122,6 +126,8 @@ public class FrameworkTests : EngineTest
 	{
 		List<string> events = new List<string>();
 		ads.OnInterstitialAdAvailable += tag => events.Add("interstitial available");
+		ads.OnInterstitialAdShow += tag => events.Add("interstitial show");
+		ads.OnInterstitialAdHide += tag => events.Add("interstitial hide");
 		ads.OnInterstitialAdShowFailed += tag => events.Add("interstitial show failed");
 		ads.OnRewardedVideoAdFetchFailed += tag => events.Add("video fetch failed");
 		ads.OnRewardedVideoAdAvailable += tag => events.Add("video available");

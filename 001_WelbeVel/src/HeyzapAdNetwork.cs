@@ -51,7 +51,7 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
 
     /// <summary>
     /// Runs on the finalizer thread. It clears only this object's outward events; the lambdas
-    /// attached to _handler stay until they fire.
+    /// attached to _handler stay attached.
     /// </summary>
     ~HeyzapAdNetwork()
     {
@@ -112,19 +112,16 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
     {
         if (Check())
         {
-            // Declared as null first so each lambda can name itself and detach from the handler;
-            // C# rejects a lambda that reads a local inside its own initializer.
             Action<string> onBannerError = null;
             Action<string> onBannerLoaded = null;
 
-            // Forwards one notice, then detaches. Since subscription happens only once, each
-            // handler event reaches the game at most one time for the life of this object.
+            // Forwards every notice. Subscription happens only once, so each handler event
+            // reaches the game once each time it is raised.
             onBannerError = (string mssg) => {
                 if (OnBannerAdError != null)
                 {
                     OnBannerAdError(mssg);
                 }
-                _handler.OnBannerAdError -= onBannerError;
             };
 
             onBannerLoaded = (string mssg) => {
@@ -132,7 +129,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnBannerAdLoaded(mssg);
                 }
-                _handler.OnBannerAdLoaded -= onBannerLoaded;
             };
 
             _handler.OnBannerAdError += onBannerError;
@@ -226,13 +222,12 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
             Action<string> onInterstitialAdShow = null;
             Action<string> onInterstitialAdShowFailed = null;
 
-            // The same one-shot forwarding applies to all five interstitial events.
+            // The same forwarding applies to all five interstitial events.
             onInterstitialAdAvailable = (string mssg) => {
                 if (OnInterstitialAdAvailable != null)
                 {
                     OnInterstitialAdAvailable(mssg);
                 }
-                _handler.OnInterstitialAdAvailable -= onInterstitialAdAvailable;
             };
 
             onInterstitialAdFetchFailed = (string mssg) => {
@@ -240,7 +235,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnInterstitialAdFetchFailed(mssg);
                 }
-                _handler.OnInterstitialAdFetchFailed -= onInterstitialAdFetchFailed;
             };
 
             onInterstitialAdHide = (string mssg) => {
@@ -248,7 +242,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnInterstitialAdHide(mssg);
                 }
-                _handler.OnInterstitialAdHide -= onInterstitialAdHide;
             };
 
             onInterstitialAdShow = (string mssg) => {
@@ -256,7 +249,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnInterstitialAdShow(mssg);
                 }
-                _handler.OnInterstitialAdShow -= onInterstitialAdShow;
             };
 
             onInterstitialAdShowFailed = (string mssg) => {
@@ -264,7 +256,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnInterstitialAdShowFailed(mssg);
                 }
-                _handler.OnInterstitialAdShowFailed -= onInterstitialAdShowFailed;
             };
 
             _handler.OnInterstitialAdAvailable += onInterstitialAdAvailable;
@@ -369,7 +360,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnRewardedVideoAdAvailable(mssg);
                 }
-                _handler.OnRewardedVideoAdAvailable -= onRewardedVideoAdAvailable;
             };
 
             onRewardedVideoAdFetchFailed += (string mssg) => {
@@ -377,7 +367,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnRewardedVideoAdFetchFailed(mssg);
                 }
-                _handler.OnRewardedVideoAdFetchFailed -= onRewardedVideoAdFetchFailed;
             };
 
             onRewardedVideoAdHide += (string mssg) => {
@@ -385,7 +374,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnRewardedVideoAdHide(mssg);
                 }
-                _handler.OnRewardedVideoAdHide -= onRewardedVideoAdHide;
             };
 
             onRewardedVideoAdResultComplete += (string mssg) => {
@@ -393,7 +381,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnRewardedVideoAdResultComplete(mssg);
                 }
-                _handler.OnRewardedVideoAdResultComplete -= onRewardedVideoAdResultComplete;
             };
 
             onRewardedVideoAdShow += (string mssg) => {
@@ -401,7 +388,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnRewardedVideoAdShow(mssg);
                 }
-                _handler.OnRewardedVideoAdShow -= onRewardedVideoAdShow;
             };
 
             onRewardedVideoAdShowFailed += (string mssg) => {
@@ -409,7 +395,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
                 {
                     OnRewardedVideoAdShowFailed(mssg);
                 }
-                _handler.OnRewardedVideoAdShowFailed -= onRewardedVideoAdShowFailed;
             };
 
             _handler.OnRewardedVideoAdAvailable += onRewardedVideoAdAvailable;
