@@ -3,11 +3,13 @@ using UnityEngine;
 
 /// <summary>
 /// Keeps the background music playing across scenes. When a new scene brings its own "BG" copy,
-/// every copy but the first one found is destroyed.
+/// the copy that once played alone destroys every other one.
 /// </summary>
 [Serializable]
 public class bgMusic : MonoBehaviour
 {
+	private bool alone;
+
 	public virtual void Awake()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
@@ -20,11 +22,15 @@ public class bgMusic : MonoBehaviour
 		// With one copy there is nothing to remove.
 		if (bgObjects.Length == 1)
 		{
+			this.alone = true;
 			return;
 		}
-		for (int i = 1; i < bgObjects.Length; i++)
+		for (int i = 0; i < bgObjects.Length; i++)
 		{
-			UnityEngine.Object.Destroy(bgObjects[i]);
+			if (this.alone && bgObjects[i] != this.gameObject)
+			{
+				UnityEngine.Object.Destroy(bgObjects[i]);
+			}
 		}
 	}
 }
