@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class Level1 : MonoBehaviour

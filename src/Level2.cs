@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
-using Boo.Lang;
 
 
 
@@ -192,7 +190,7 @@ public class Level2 : MonoBehaviour
 			Vector3 newScale;
 			dustSlide.transform.localScale = newScale = scale;
 		}
-		for (int i = 0; i < Extensions.get_length(Dust2); i++) {
+		for (int i = 0; i < Dust2.Length; i++) {
 			int hit = pet.checkHit(Dust2[i],Duster);
 			if (hit == 1) {
 				// Particles are emitted only while the panel still shows. Alpha keeps dropping
@@ -285,7 +283,7 @@ public class Level2 : MonoBehaviour
 			Vector3 newScale;
 			towSlide.transform.localScale = newScale = scale;
 		}
-		for (int i = 0; i < Extensions.get_length(Dust);i++) {
+		for (int i = 0; i < Dust.Length;i++) {
 			int hit = pet.checkHit(Dust[i],Towel);
 			if (hit == 1) {
 				((CanvasGroup)water[(i)].GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup)water[(i)].GetComponent(typeof(CanvasGroup))).alpha - 0.02f;
@@ -363,7 +361,7 @@ public class Level2 : MonoBehaviour
 		pet.Drag(done,true);
 		StartCoroutine(pet.timeVisi(7, done));
 		finalSpark.Play();
-		for (int j = 0; j < Extensions.get_length(Flower);j++) {
+		for (int j = 0; j < Flower.Length;j++) {
 			Flower[j].Play();
 		}
 		// Marks this level as completed in shared state.

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -187,7 +186,7 @@ public class Level4 : MonoBehaviour
 				this.Burst.Play();
 				pet.Sound(this.Rev, true);
 				pet.Visible(this.ctBox, true);
-				this.ct.text = RuntimeServices.op_Addition(this.count, " / 11");
+				this.ct.text = this.count + " / 11";
 				// The item's slot picture is hidden with alpha instead of being disabled.
 				this.pItems[this.ex].GetComponent<CanvasGroup>().alpha = 0f;
 			}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -42,7 +41,7 @@ public class Menu : MonoBehaviour
 
 	public virtual void nextBTn()
 	{
-		this.LoadLevel(RuntimeServices.op_Addition("Level", this.levNo));
+		this.LoadLevel("Level" + this.levNo);
 	}
 
 	public virtual void LoadLevel(string lname)
