@@ -14,12 +14,12 @@ public class ExitPanel : MonoBehaviour
 
 	public virtual void  QuitPanel()
 	{
-		pet.Animate((((Component) this).GetComponent("Animator") as Animator), "moveout");
+		pet.Animate(this.GetComponent<Animator>(), "moveout");
 	}
 
 	public virtual void  PanelIn()
 	{
-		pet.Animate((((Component) this).GetComponent("Animator") as Animator), "movein");
+		pet.Animate(this.GetComponent<Animator>(), "movein");
 	}
 
 	public virtual void  Update()

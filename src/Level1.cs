@@ -160,7 +160,7 @@ public class Level1 : MonoBehaviour
 	public virtual void  dragItem()
 	{
 		// A depth of 100 places the dragged item at a fixed distance in front of the camera.
-		dItems[ex].transform.position = ((Camera) cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		dItems[ex].transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void  dropItem()
@@ -185,7 +185,7 @@ public class Level1 : MonoBehaviour
 				pet.Sound(Rev, true);
 				pet.Visible(ctBox, true);
 				ct.text = count + " / 13";
-				((CanvasGroup) pItems[ex].GetComponent(typeof(CanvasGroup))).alpha = 0;
+				pItems[ex].GetComponent<CanvasGroup>().alpha = 0;
 			}
 			// All thirteen items are binned, so the tray closes and the first cleaning tool is
 			// enabled.
@@ -230,15 +230,15 @@ public class Level1 : MonoBehaviour
 		}
 		else
 		{
-			float a = ((CanvasGroup) Dust2[0].GetComponent(typeof(CanvasGroup))).alpha;
-			float b = ((CanvasGroup) Dust2[1].GetComponent(typeof(CanvasGroup))).alpha;
-			float c = ((CanvasGroup) Dust2[2].GetComponent(typeof(CanvasGroup))).alpha;
-			float d = ((CanvasGroup) Dust2[3].GetComponent(typeof(CanvasGroup))).alpha;
-			float e = ((CanvasGroup) Dust2[4].GetComponent(typeof(CanvasGroup))).alpha;
-			float f = ((CanvasGroup) Dust2[5].GetComponent(typeof(CanvasGroup))).alpha;
-			float g = ((CanvasGroup) Dust2[6].GetComponent(typeof(CanvasGroup))).alpha;
-			float h = ((CanvasGroup) Dust2[7].GetComponent(typeof(CanvasGroup))).alpha;
-			float i = ((CanvasGroup) Dust2[8].GetComponent(typeof(CanvasGroup))).alpha;
+			float a = Dust2[0].GetComponent<CanvasGroup>().alpha;
+			float b = Dust2[1].GetComponent<CanvasGroup>().alpha;
+			float c = Dust2[2].GetComponent<CanvasGroup>().alpha;
+			float d = Dust2[3].GetComponent<CanvasGroup>().alpha;
+			float e = Dust2[4].GetComponent<CanvasGroup>().alpha;
+			float f = Dust2[5].GetComponent<CanvasGroup>().alpha;
+			float g = Dust2[6].GetComponent<CanvasGroup>().alpha;
+			float h = Dust2[7].GetComponent<CanvasGroup>().alpha;
+			float i = Dust2[8].GetComponent<CanvasGroup>().alpha;
 			// Progress is one minus the mean alpha of the nine dust patches, so all nine at 0
 			// gives 1 and all at 1 gives 0. Only Dust2[0..8] count here.
 			float k = (a + b + c + d + e + f + g + h + i) / 9;
@@ -254,14 +254,14 @@ public class Level1 : MonoBehaviour
 			int hit = pet.checkHit(Dust2[j], Duster);
 			if (hit == 1)
 			{
-				if (((CanvasGroup) Dust2[j].GetComponent(typeof(CanvasGroup))).alpha > 0)
+				if (Dust2[j].GetComponent<CanvasGroup>().alpha > 0)
 				{
 					dustPart.Emit(1);
 				}
-				((CanvasGroup) Dust2[j].GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup) Dust2[j].GetComponent(typeof(CanvasGroup))).alpha - 0.02f;
+				Dust2[j].GetComponent<CanvasGroup>().alpha = Dust2[j].GetComponent<CanvasGroup>().alpha - 0.02f;
 			}
 		}
-		Duster.transform.position = ((Camera) cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		Duster.transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void  setSpray()
@@ -294,11 +294,11 @@ public class Level1 : MonoBehaviour
 			// frames fill the bar from 0.
 			time += 0.002f;
 		}
-		((CanvasGroup) waterFull.GetComponent(typeof(CanvasGroup))).alpha = time;
+		waterFull.GetComponent<CanvasGroup>().alpha = time;
 		Vector3 scale = watSlide.transform.localScale;
 		scale.x = time;
 		watSlide.transform.localScale = scale;
-		Spray.transform.position = ((Camera) cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		Spray.transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void  eDragSpray()
@@ -323,14 +323,14 @@ public class Level1 : MonoBehaviour
 		}
 		else
 		{
-			float a = ((CanvasGroup) Dust[0].GetComponent(typeof(CanvasGroup))).alpha;
-			float b = ((CanvasGroup) Dust[1].GetComponent(typeof(CanvasGroup))).alpha;
-			float c = ((CanvasGroup) Dust[2].GetComponent(typeof(CanvasGroup))).alpha;
-			float d = ((CanvasGroup) Dust[3].GetComponent(typeof(CanvasGroup))).alpha;
-			float e = ((CanvasGroup) Dust[4].GetComponent(typeof(CanvasGroup))).alpha;
-			float f = ((CanvasGroup) Dust[5].GetComponent(typeof(CanvasGroup))).alpha;
-			float g = ((CanvasGroup) Dust[6].GetComponent(typeof(CanvasGroup))).alpha;
-			float h = ((CanvasGroup) Dust[7].GetComponent(typeof(CanvasGroup))).alpha;
+			float a = Dust[0].GetComponent<CanvasGroup>().alpha;
+			float b = Dust[1].GetComponent<CanvasGroup>().alpha;
+			float c = Dust[2].GetComponent<CanvasGroup>().alpha;
+			float d = Dust[3].GetComponent<CanvasGroup>().alpha;
+			float e = Dust[4].GetComponent<CanvasGroup>().alpha;
+			float f = Dust[5].GetComponent<CanvasGroup>().alpha;
+			float g = Dust[6].GetComponent<CanvasGroup>().alpha;
+			float h = Dust[7].GetComponent<CanvasGroup>().alpha;
 			// Towel progress averages eight Dust alphas. The hit loop indexes water with the same
 			// j, so water must be at least as long as Dust.
 			float i = (a + b + c + d + e + f + g + h) / 8;
@@ -346,11 +346,11 @@ public class Level1 : MonoBehaviour
 			int hit = pet.checkHit(Dust[j], Towel);
 			if (hit == 1)
 			{
-				((CanvasGroup) water[j].GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup) water[j].GetComponent(typeof(CanvasGroup))).alpha - 0.02f;
-				((CanvasGroup) Dust[j].GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup) Dust[j].GetComponent(typeof(CanvasGroup))).alpha - 0.02f;
+				water[j].GetComponent<CanvasGroup>().alpha = water[j].GetComponent<CanvasGroup>().alpha - 0.02f;
+				Dust[j].GetComponent<CanvasGroup>().alpha = Dust[j].GetComponent<CanvasGroup>().alpha - 0.02f;
 			}
 		}
-		Towel.transform.position = ((Camera) cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		Towel.transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void  setMob()
@@ -378,7 +378,7 @@ public class Level1 : MonoBehaviour
 		}
 		else
 		{
-			float a = ((CanvasGroup) waterDust.GetComponent(typeof(CanvasGroup))).alpha;
+			float a = waterDust.GetComponent<CanvasGroup>().alpha;
 			// Mop progress is one minus a single alpha falling 0.002 per hit frame, so roughly 500
 			// frames of contact.
 			float b = 1 - a;
@@ -392,9 +392,9 @@ public class Level1 : MonoBehaviour
 		if (c == 1)
 		{
 			dustPart2.Emit(1);
-			((CanvasGroup) waterDust.GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup) waterDust.GetComponent(typeof(CanvasGroup))).alpha - 0.002f;
+			waterDust.GetComponent<CanvasGroup>().alpha = waterDust.GetComponent<CanvasGroup>().alpha - 0.002f;
 		}
-		Mob.transform.position = ((Camera) cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		Mob.transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void  showNextItem()

@@ -127,7 +127,7 @@ public class Level2 : MonoBehaviour
 				pet.Sound(Rev,true);
 				pet.Visible(ctBox,true);
 				ct.text = (count) + " / 12";
-				((CanvasGroup)pItems[ex].GetComponent(typeof(CanvasGroup))).alpha = 0;
+				pItems[ex].GetComponent<CanvasGroup>().alpha = 0;
 			}
 			
 			// After all twelve items are binned, the tray leaves and the cleaning tool buttons
@@ -169,13 +169,13 @@ public class Level2 : MonoBehaviour
 			pet.Enable(Btns[0],false);
 			pet.Visible(dustLoader,false);
 		} else {
-			float p = ((CanvasGroup)Dust2[(0)].GetComponent(typeof(CanvasGroup))).alpha;
-			float q = ((CanvasGroup)Dust2[(1)].GetComponent(typeof(CanvasGroup))).alpha;
-			float r = ((CanvasGroup)Dust2[(2)].GetComponent(typeof(CanvasGroup))).alpha;
-			float s = ((CanvasGroup)Dust2[(3)].GetComponent(typeof(CanvasGroup))).alpha;
-			float t = ((CanvasGroup)Dust2[(4)].GetComponent(typeof(CanvasGroup))).alpha;
-			float u = ((CanvasGroup)Dust2[(5)].GetComponent(typeof(CanvasGroup))).alpha;
-			float v = ((CanvasGroup)Dust2[(6)].GetComponent(typeof(CanvasGroup))).alpha;
+			float p = Dust2[0].GetComponent<CanvasGroup>().alpha;
+			float q = Dust2[1].GetComponent<CanvasGroup>().alpha;
+			float r = Dust2[2].GetComponent<CanvasGroup>().alpha;
+			float s = Dust2[3].GetComponent<CanvasGroup>().alpha;
+			float t = Dust2[4].GetComponent<CanvasGroup>().alpha;
+			float u = Dust2[5].GetComponent<CanvasGroup>().alpha;
+			float v = Dust2[6].GetComponent<CanvasGroup>().alpha;
 			// Progress is the share of dust already removed: the mean alpha of the first seven
 			// Dust2 panels, inverted. If they average 0.3, time becomes 0.7. Any panel past index
 			// 6 is wiped by the loop below but never counted here.
@@ -195,9 +195,9 @@ public class Level2 : MonoBehaviour
 			if (hit == 1) {
 				// Particles are emitted only while the panel still shows. Alpha keeps dropping
 				// past zero, and CanvasGroup clamps it.
-				if(((CanvasGroup)Dust2[(i)].GetComponent(typeof(CanvasGroup))).alpha>0)
+				if(Dust2[i].GetComponent<CanvasGroup>().alpha>0)
 				dustPart.Emit(1);
-				((CanvasGroup)Dust2[(i)].GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup)Dust2[(i)].GetComponent(typeof(CanvasGroup))).alpha - 0.02f;
+				Dust2[i].GetComponent<CanvasGroup>().alpha = Dust2[i].GetComponent<CanvasGroup>().alpha - 0.02f;
 			}
 		}
 		Duster.transform.position = cam.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
@@ -233,7 +233,7 @@ public class Level2 : MonoBehaviour
 			// dragging. That is 500 drag calls from zero to full.
 			time += 0.002f;
 		}
-		((CanvasGroup)waterFull.GetComponent(typeof(CanvasGroup))).alpha = time;
+		waterFull.GetComponent<CanvasGroup>().alpha = time;
 		float sliderValue = time;
 		Vector3 scale = watSlide.transform.localScale;
 		float newX;
@@ -262,14 +262,14 @@ public class Level2 : MonoBehaviour
 			pet.Enable(Btns[3],true);
 			pet.Visible(towLoader,false);
 		} else {
-			float o = ((CanvasGroup)Dust[(0)].GetComponent(typeof(CanvasGroup))).alpha;
-			float p = ((CanvasGroup)Dust[(1)].GetComponent(typeof(CanvasGroup))).alpha;
-			float q = ((CanvasGroup)Dust[(2)].GetComponent(typeof(CanvasGroup))).alpha;
-			float r = ((CanvasGroup)Dust[(3)].GetComponent(typeof(CanvasGroup))).alpha;
-			float s = ((CanvasGroup)Dust[(4)].GetComponent(typeof(CanvasGroup))).alpha;
-			float t = ((CanvasGroup)Dust[(5)].GetComponent(typeof(CanvasGroup))).alpha;
-			float u = ((CanvasGroup)Dust[(6)].GetComponent(typeof(CanvasGroup))).alpha;
-			float v = ((CanvasGroup)Dust[(7)].GetComponent(typeof(CanvasGroup))).alpha;
+			float o = Dust[0].GetComponent<CanvasGroup>().alpha;
+			float p = Dust[1].GetComponent<CanvasGroup>().alpha;
+			float q = Dust[2].GetComponent<CanvasGroup>().alpha;
+			float r = Dust[3].GetComponent<CanvasGroup>().alpha;
+			float s = Dust[4].GetComponent<CanvasGroup>().alpha;
+			float t = Dust[5].GetComponent<CanvasGroup>().alpha;
+			float u = Dust[6].GetComponent<CanvasGroup>().alpha;
+			float v = Dust[7].GetComponent<CanvasGroup>().alpha;
 			// Same as the duster but averaged over all eight Dust panels. The towel's progress
 			// reads only Dust alpha, so leftover water does not hold the bar back.
 			float w = (((((((o + p) + q) + r) + s) + t) + u) + v) / 8;
@@ -286,8 +286,8 @@ public class Level2 : MonoBehaviour
 		for (int i = 0; i < Dust.Length;i++) {
 			int hit = pet.checkHit(Dust[i],Towel);
 			if (hit == 1) {
-				((CanvasGroup)water[(i)].GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup)water[(i)].GetComponent(typeof(CanvasGroup))).alpha - 0.02f;
-				((CanvasGroup)Dust[(i)].GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup)Dust[(i)].GetComponent(typeof(CanvasGroup))).alpha - 0.02f;
+				water[i].GetComponent<CanvasGroup>().alpha = water[i].GetComponent<CanvasGroup>().alpha - 0.02f;
+				Dust[i].GetComponent<CanvasGroup>().alpha = Dust[i].GetComponent<CanvasGroup>().alpha - 0.02f;
 			}
 		}
 		Towel.transform.position = cam.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
@@ -316,7 +316,7 @@ public class Level2 : MonoBehaviour
 				pet.Drag(popUp2, true);
 			}
 		} else {
-			float m = ((CanvasGroup)waterDust.GetComponent(typeof(CanvasGroup))).alpha;
+			float m = waterDust.GetComponent<CanvasGroup>().alpha;
 			float n = 1 - m;
 			pet.Visible (mobLoader, true);
 			time = n;
@@ -330,7 +330,7 @@ public class Level2 : MonoBehaviour
 		int hit = pet.checkHit(waterDust,Mob);
 		if (hit == 1) {
 			dustPart2.Emit(1);
-			((CanvasGroup)waterDust.GetComponent(typeof(CanvasGroup))).alpha = ((CanvasGroup)waterDust.GetComponent(typeof(CanvasGroup))).alpha - 0.002f;
+			waterDust.GetComponent<CanvasGroup>().alpha = waterDust.GetComponent<CanvasGroup>().alpha - 0.002f;
 		}
 		Mob.transform.position = cam.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
 	}

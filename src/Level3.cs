@@ -95,7 +95,7 @@ public class Level3 : MonoBehaviour {
 
 	public virtual void dragItem (){
 		// Depth 100 places the dragged item at a fixed distance in front of cam.
-		dItems [ex].transform.position = cam.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
+		dItems [ex].transform.position = cam.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void dropItem (){
@@ -186,7 +186,7 @@ public class Level3 : MonoBehaviour {
 				Dust2[l].GetComponent<CanvasGroup> ().alpha = Dust2[l].GetComponent<CanvasGroup> ().alpha - 0.02f;						
 			}
 		}
-		Duster.transform.position	= cam.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
+		Duster.transform.position	= cam.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
 			
 	}
 
@@ -214,7 +214,7 @@ public class Level3 : MonoBehaviour {
 		}		
 		waterFull.GetComponent<CanvasGroup> ().alpha = time;
 		watSlide.transform.localScale = new Vector3 (time, watSlide.transform.localScale.y, watSlide.transform.localScale.z);
-		Spray.transform.position = cam.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));	
+		Spray.transform.position = cam.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));	
 	}
 
 	public virtual void eDragSpray(){
@@ -263,7 +263,7 @@ public class Level3 : MonoBehaviour {
 				Dust[l].GetComponent<CanvasGroup> ().alpha = Dust[l].GetComponent<CanvasGroup> ().alpha - 0.02f;
 			}
 		}
-		Towel.transform.position	= cam.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
+		Towel.transform.position	= cam.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void setMob () {
@@ -300,7 +300,7 @@ public class Level3 : MonoBehaviour {
 			waterDust.GetComponent<CanvasGroup>().alpha = waterDust.GetComponent<CanvasGroup>().alpha - 0.002f;	
 		}
 
-		Mob.transform.position	= cam.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
+		Mob.transform.position	= cam.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 
 	public virtual void showNextItem(){

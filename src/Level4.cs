@@ -160,7 +160,7 @@ public class Level4 : MonoBehaviour
 
 	public virtual void dragItem()
 	{
-		this.dItems[this.ex].transform.position = this.cam.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
+		this.dItems[this.ex].transform.position = this.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
 	}
 
 	public virtual void dropItem()
@@ -273,7 +273,7 @@ public class Level4 : MonoBehaviour
 				this.Dust2[i].GetComponent<CanvasGroup>().alpha = this.Dust2[i].GetComponent<CanvasGroup>().alpha - 0.02f;
 			}
 		}
-		this.Duster.transform.position = this.cam.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
+		this.Duster.transform.position = this.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
 	}
 
 	public virtual void setSpray()
@@ -311,7 +311,7 @@ public class Level4 : MonoBehaviour
 		Vector3 localScale = this.watSlide.transform.localScale;
 		localScale.x = x;
 		this.watSlide.transform.localScale = localScale;
-		this.Spray.transform.position = this.cam.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
+		this.Spray.transform.position = this.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
 	}
 
 	public virtual void eDragSpray()
@@ -367,7 +367,7 @@ public class Level4 : MonoBehaviour
 				this.Dust[i].GetComponent<CanvasGroup>().alpha = this.Dust[i].GetComponent<CanvasGroup>().alpha - 0.02f;
 			}
 		}
-		this.Towel.transform.position = this.cam.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
+		this.Towel.transform.position = this.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
 	}
 
 	public virtual void setMob()
@@ -414,7 +414,7 @@ public class Level4 : MonoBehaviour
 			this.dustPart2.Emit(1);
 			this.waterDust.GetComponent<CanvasGroup>().alpha = this.waterDust.GetComponent<CanvasGroup>().alpha - 0.002f;
 		}
-		this.Mob.transform.position = this.cam.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
+		this.Mob.transform.position = this.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
 	}
 
 	public virtual void showNextItem()

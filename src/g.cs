@@ -11,6 +11,6 @@ public class g : MonoBehaviour
 	/// </summary>
 	public virtual void onDrag()
 	{
-		this.transform.position = this.cam.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
+		this.transform.position = this.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
 	}
 }

@@ -94,16 +94,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return components.Find(component => type.IsInstanceOfType(component) && !component.destroyed);
-		}
-
-		public Component GetComponent(string type)
-		{
-			return components.Find(component => component.GetType().Name == type && !component.destroyed);
-		}
-
 		/// <summary>
 		/// The live objects with the tag, in the order they were made.
 		/// </summary>
@@ -138,16 +128,6 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public Component GetComponent(string type)
-		{
-			return gameObject.GetComponent(type);
 		}
 	}
 
