@@ -112,19 +112,16 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
     {
         if (Check())
         {
-            Action<string> onBannerError = null;
-            Action<string> onBannerLoaded = null;
-
             // Forwards every notice. Subscription happens only once, so each handler event
             // reaches the game once each time it is raised.
-            onBannerError = (string mssg) => {
+            Action<string> onBannerError = (string mssg) => {
                 if (OnBannerAdError != null)
                 {
                     OnBannerAdError(mssg);
                 }
             };
 
-            onBannerLoaded = (string mssg) => {
+            Action<string> onBannerLoaded = (string mssg) => {
                 if (OnBannerAdLoaded != null)
                 {
                     OnBannerAdLoaded(mssg);
@@ -216,42 +213,36 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
     {
         if (Check())
         {
-            Action<string> onInterstitialAdAvailable = null;
-            Action<string> onInterstitialAdFetchFailed = null;
-            Action<string> onInterstitialAdHide = null;
-            Action<string> onInterstitialAdShow = null;
-            Action<string> onInterstitialAdShowFailed = null;
-
             // The same forwarding applies to all five interstitial events.
-            onInterstitialAdAvailable = (string mssg) => {
+            Action<string> onInterstitialAdAvailable = (string mssg) => {
                 if (OnInterstitialAdAvailable != null)
                 {
                     OnInterstitialAdAvailable(mssg);
                 }
             };
 
-            onInterstitialAdFetchFailed = (string mssg) => {
+            Action<string> onInterstitialAdFetchFailed = (string mssg) => {
                 if (OnInterstitialAdFetchFailed != null)
                 {
                     OnInterstitialAdFetchFailed(mssg);
                 }
             };
 
-            onInterstitialAdHide = (string mssg) => {
+            Action<string> onInterstitialAdHide = (string mssg) => {
                 if (OnInterstitialAdHide != null)
                 {
                     OnInterstitialAdHide(mssg);
                 }
             };
 
-            onInterstitialAdShow = (string mssg) => {
+            Action<string> onInterstitialAdShow = (string mssg) => {
                 if (OnInterstitialAdShow != null)
                 {
                     OnInterstitialAdShow(mssg);
                 }
             };
 
-            onInterstitialAdShowFailed = (string mssg) => {
+            Action<string> onInterstitialAdShowFailed = (string mssg) => {
                 if (OnInterstitialAdShowFailed != null)
                 {
                     OnInterstitialAdShowFailed(mssg);
@@ -346,51 +337,42 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
     {
         if (Check())
         {
-            Action<string> onRewardedVideoAdAvailable = null;
-            Action<string> onRewardedVideoAdFetchFailed = null;
-            Action<string> onRewardedVideoAdResultComplete = null;
-            Action<string> onRewardedVideoAdHide = null;
-            Action<string> onRewardedVideoAdShow = null;
-            Action<string> onRewardedVideoAdShowFailed = null;
-
-            // Using += on the null local yields just the lambda, so this behaves like the plain
-            // assignment used for the banner and interstitial events.
-            onRewardedVideoAdAvailable += (string mssg) => {
+            Action<string> onRewardedVideoAdAvailable = (string mssg) => {
                 if (OnRewardedVideoAdAvailable != null)
                 {
                     OnRewardedVideoAdAvailable(mssg);
                 }
             };
 
-            onRewardedVideoAdFetchFailed += (string mssg) => {
+            Action<string> onRewardedVideoAdFetchFailed = (string mssg) => {
                 if (OnRewardedVideoAdFetchFailed != null)
                 {
                     OnRewardedVideoAdFetchFailed(mssg);
                 }
             };
 
-            onRewardedVideoAdHide += (string mssg) => {
+            Action<string> onRewardedVideoAdHide = (string mssg) => {
                 if (OnRewardedVideoAdHide != null)
                 {
                     OnRewardedVideoAdHide(mssg);
                 }
             };
 
-            onRewardedVideoAdResultComplete += (string mssg) => {
+            Action<string> onRewardedVideoAdResultComplete = (string mssg) => {
                 if (OnRewardedVideoAdResultComplete != null)
                 {
                     OnRewardedVideoAdResultComplete(mssg);
                 }
             };
 
-            onRewardedVideoAdShow += (string mssg) => {
+            Action<string> onRewardedVideoAdShow = (string mssg) => {
                 if (OnRewardedVideoAdShow != null)
                 {
                     OnRewardedVideoAdShow(mssg);
                 }
             };
 
-            onRewardedVideoAdShowFailed += (string mssg) => {
+            Action<string> onRewardedVideoAdShowFailed = (string mssg) => {
                 if (OnRewardedVideoAdShowFailed != null)
                 {
                     OnRewardedVideoAdShowFailed(mssg);

@@ -126,7 +126,7 @@ public class Level2 : MonoBehaviour
 				Burst.Play();
 				pet.Sound(Rev,true);
 				pet.Visible(ctBox,true);
-				ct.text = (count) + " / 12";
+				ct.text = count + " / 12";
 				pItems[ex].GetComponent<CanvasGroup>().alpha = 0;
 			}
 			
@@ -179,16 +179,13 @@ public class Level2 : MonoBehaviour
 			// Progress is the share of dust already removed: the mean alpha of the first seven
 			// Dust2 panels, inverted. If they average 0.3, time becomes 0.7. Any panel past index
 			// 6 is wiped by the loop below but never counted here.
-			float w = (((((((p + q) + r) + s) + t) + u) + v)) / 7;
+			float w = (p + q + r + s + t + u + v) / 7;
 			float x = 1 - w;
 			pet.Visible (dustLoader, true);
 			time = x;
-			float sliderValue = time;
 			Vector3 scale = dustSlide.transform.localScale;
-			float newX;
-			scale.x = newX = sliderValue;
-			Vector3 newScale;
-			dustSlide.transform.localScale = newScale = scale;
+			scale.x = time;
+			dustSlide.transform.localScale = scale;
 		}
 		for (int i = 0; i < Dust2.Length; i++) {
 			int hit = pet.checkHit(Dust2[i],Duster);
@@ -234,12 +231,9 @@ public class Level2 : MonoBehaviour
 			time += 0.002f;
 		}
 		waterFull.GetComponent<CanvasGroup>().alpha = time;
-		float sliderValue = time;
 		Vector3 scale = watSlide.transform.localScale;
-		float newX;
-		scale.x = newX = sliderValue;
-		Vector3 newScale;
-		watSlide.transform.localScale = newScale = scale;
+		scale.x = time;
+		watSlide.transform.localScale = scale;
 		Spray.transform.position = cam.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 	
@@ -272,16 +266,13 @@ public class Level2 : MonoBehaviour
 			float v = Dust[7].GetComponent<CanvasGroup>().alpha;
 			// Same as the duster but averaged over all eight Dust panels. The towel's progress
 			// reads only Dust alpha, so leftover water does not hold the bar back.
-			float w = (((((((o + p) + q) + r) + s) + t) + u) + v) / 8;
+			float w = (o + p + q + r + s + t + u + v) / 8;
 			float x = 1 - w;
 			pet.Visible (towLoader, true);
 			time = x;
-			float sliderValue = time;
 			Vector3 scale = towSlide.transform.localScale;
-			float newX;
-			scale.x = newX = sliderValue;
-			Vector3 newScale;
-			towSlide.transform.localScale = newScale = scale;
+			scale.x = time;
+			towSlide.transform.localScale = scale;
 		}
 		for (int i = 0; i < Dust.Length;i++) {
 			int hit = pet.checkHit(Dust[i],Towel);
@@ -320,12 +311,9 @@ public class Level2 : MonoBehaviour
 			float n = 1 - m;
 			pet.Visible (mobLoader, true);
 			time = n;
-			float sliderValue = time;
 			Vector3 scale = mobSlide.transform.localScale;
-			float newX;
-			scale.x = newX = sliderValue;
-			Vector3 newScale;
-			mobSlide.transform.localScale = newScale = scale;
+			scale.x = time;
+			mobSlide.transform.localScale = scale;
 		}
 		int hit = pet.checkHit(waterDust,Mob);
 		if (hit == 1) {

@@ -254,9 +254,8 @@ public class Level4 : MonoBehaviour
 			float cleaned = 1f - average;
 			pet.Visible(this.dustLoader, true);
 			this.time = cleaned;
-			float x = this.time;
 			Vector3 localScale = this.dustSlide.transform.localScale;
-			localScale.x = x;
+			localScale.x = this.time;
 			this.dustSlide.transform.localScale = localScale;
 		}
 		// Each drag event over a patch removes 0.02 alpha, so a full patch takes about 50 events.
@@ -307,9 +306,8 @@ public class Level4 : MonoBehaviour
 		}
 		// The wet overlay fades in along with the progress bar.
 		this.waterFull.GetComponent<CanvasGroup>().alpha = this.time;
-		float x = this.time;
 		Vector3 localScale = this.watSlide.transform.localScale;
-		localScale.x = x;
+		localScale.x = this.time;
 		this.watSlide.transform.localScale = localScale;
 		this.Spray.transform.position = this.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));
 	}
@@ -353,9 +351,8 @@ public class Level4 : MonoBehaviour
 			float cleaned = 1f - average;
 			pet.Visible(this.towLoader, true);
 			this.time = cleaned;
-			float x = this.time;
 			Vector3 localScale = this.towSlide.transform.localScale;
-			localScale.x = x;
+			localScale.x = this.time;
 			this.towSlide.transform.localScale = localScale;
 		}
 		for (int i = 0; i < this.Dust.Length; i++)
@@ -403,9 +400,8 @@ public class Level4 : MonoBehaviour
 			float cleaned = 1f - dirt;
 			pet.Visible(this.mobLoader, true);
 			this.time = cleaned;
-			float x = this.time;
 			Vector3 localScale = this.mobSlide.transform.localScale;
-			localScale.x = x;
+			localScale.x = this.time;
 			this.mobSlide.transform.localScale = localScale;
 		}
 		int hit = pet.checkHit2(this.waterDust, this.Mob);

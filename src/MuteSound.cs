@@ -10,8 +10,7 @@ public class MuteSound : MonoBehaviour
 	public virtual void Awake()
 	{
 		// Applies the saved music state to every "Music"-tagged source when the scene wakes.
-		GameObject[] musicObjects = null;
-		musicObjects = GameObject.FindGameObjectsWithTag("Music");
+		GameObject[] musicObjects = GameObject.FindGameObjectsWithTag("Music");
 		if (pet.musicStat)
 		{
 			for (int i = 0; i < musicObjects.Length; i++)
@@ -30,8 +29,7 @@ public class MuteSound : MonoBehaviour
 
 	public virtual void muteSound()
 	{
-		GameObject[] musicObjects = null;
-		musicObjects = GameObject.FindGameObjectsWithTag("Music");
+		GameObject[] musicObjects = GameObject.FindGameObjectsWithTag("Music");
 		// The state flag is only flipped inside the loops, so with no "Music" objects
 		// pet.musicStat does not change.
 		if (pet.musicStat)

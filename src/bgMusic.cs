@@ -17,8 +17,7 @@ public class bgMusic : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GameObject[] bgObjects = null;
-		bgObjects = GameObject.FindGameObjectsWithTag("BG");
+		GameObject[] bgObjects = GameObject.FindGameObjectsWithTag("BG");
 		// With one copy there is nothing to remove.
 		if (bgObjects.Length == 1)
 		{

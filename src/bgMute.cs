@@ -10,8 +10,7 @@ public class bgMute : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		GameObject[] bgObjects = null;
-		bgObjects = GameObject.FindGameObjectsWithTag("BG");
+		GameObject[] bgObjects = GameObject.FindGameObjectsWithTag("BG");
 		// Only the first "BG" object is controlled. When no "BG" object exists this step is
 		// skipped.
 		if (bgObjects.Length > 0)
@@ -29,8 +28,7 @@ public class bgMute : MonoBehaviour
 
 	public virtual void muteSound()
 	{
-		GameObject[] bgObjects = null;
-		bgObjects = GameObject.FindGameObjectsWithTag("BG");
+		GameObject[] bgObjects = GameObject.FindGameObjectsWithTag("BG");
 		// Unlike Awake, this has no guard, so it expects at least one "BG" object.
 		if (pet.bgStat)
 		{
