@@ -241,10 +241,10 @@ public class Level1 : MonoBehaviour
 			float i = Dust2[8].GetComponent<CanvasGroup>().alpha;
 			// Progress is one minus the mean alpha of the nine dust patches, so all nine at 0
 			// gives 1 and all at 1 gives 0. Only Dust2[0..8] count here.
-			float k = (a + b + c + d + e + f + g + h + i) / 9;
-			float l = 1 - k;
+			float average = (a + b + c + d + e + f + g + h + i) / 9;
+			float cleaned = 1 - average;
 			pet.Visible(dustLoader, true);
-			time = l;
+			time = cleaned;
 			Vector3 scale = dustSlide.transform.localScale;
 			scale.x = time;
 			dustSlide.transform.localScale = scale;
@@ -333,10 +333,10 @@ public class Level1 : MonoBehaviour
 			float h = Dust[7].GetComponent<CanvasGroup>().alpha;
 			// Towel progress averages eight Dust alphas. The hit loop indexes water with the same
 			// j, so water must be at least as long as Dust.
-			float i = (a + b + c + d + e + f + g + h) / 8;
-			float k = 1 - i;
+			float average = (a + b + c + d + e + f + g + h) / 8;
+			float cleaned = 1 - average;
 			pet.Visible(towLoader, true);
-			time = k;
+			time = cleaned;
 			Vector3 scale = towSlide.transform.localScale;
 			scale.x = time;
 			towSlide.transform.localScale = scale;
@@ -378,18 +378,18 @@ public class Level1 : MonoBehaviour
 		}
 		else
 		{
-			float a = waterDust.GetComponent<CanvasGroup>().alpha;
+			float dirt = waterDust.GetComponent<CanvasGroup>().alpha;
 			// Mop progress is one minus a single alpha falling 0.002 per hit frame, so roughly 500
 			// frames of contact.
-			float b = 1 - a;
+			float cleaned = 1 - dirt;
 			pet.Visible(mobLoader, true);
-			time = b;
+			time = cleaned;
 			Vector3 scale = mobSlide.transform.localScale;
 			scale.x = time;
 			mobSlide.transform.localScale = scale;
 		}
-		int c = pet.checkHit(waterDust, Mob);
-		if (c == 1)
+		int hit = pet.checkHit(waterDust, Mob);
+		if (hit == 1)
 		{
 			dustPart2.Emit(1);
 			waterDust.GetComponent<CanvasGroup>().alpha = waterDust.GetComponent<CanvasGroup>().alpha - 0.002f;

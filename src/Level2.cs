@@ -179,10 +179,10 @@ public class Level2 : MonoBehaviour
 			// Progress is the share of dust already removed: the mean alpha of the first seven
 			// Dust2 panels, inverted. If they average 0.3, time becomes 0.7. Any panel past index
 			// 6 is wiped by the loop below but never counted here.
-			float w = (p + q + r + s + t + u + v) / 7;
-			float x = 1 - w;
+			float average = (p + q + r + s + t + u + v) / 7;
+			float cleaned = 1 - average;
 			pet.Visible (dustLoader, true);
-			time = x;
+			time = cleaned;
 			Vector3 scale = dustSlide.transform.localScale;
 			scale.x = time;
 			dustSlide.transform.localScale = scale;
@@ -266,10 +266,10 @@ public class Level2 : MonoBehaviour
 			float v = Dust[7].GetComponent<CanvasGroup>().alpha;
 			// Same as the duster but averaged over all eight Dust panels. The towel's progress
 			// reads only Dust alpha, so leftover water does not hold the bar back.
-			float w = (o + p + q + r + s + t + u + v) / 8;
-			float x = 1 - w;
+			float average = (o + p + q + r + s + t + u + v) / 8;
+			float cleaned = 1 - average;
 			pet.Visible (towLoader, true);
-			time = x;
+			time = cleaned;
 			Vector3 scale = towSlide.transform.localScale;
 			scale.x = time;
 			towSlide.transform.localScale = scale;
@@ -307,10 +307,10 @@ public class Level2 : MonoBehaviour
 				pet.Drag(popUp2, true);
 			}
 		} else {
-			float m = waterDust.GetComponent<CanvasGroup>().alpha;
-			float n = 1 - m;
+			float dirt = waterDust.GetComponent<CanvasGroup>().alpha;
+			float cleaned = 1 - dirt;
 			pet.Visible (mobLoader, true);
-			time = n;
+			time = cleaned;
 			Vector3 scale = mobSlide.transform.localScale;
 			scale.x = time;
 			mobSlide.transform.localScale = scale;
