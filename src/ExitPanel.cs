@@ -30,8 +30,4 @@ public class ExitPanel : MonoBehaviour
 			PanelIn();
 		}
 	}
-
-	public virtual void  Main()
-	{
-	}
 }

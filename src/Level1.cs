@@ -434,8 +434,4 @@ public class Level1 : MonoBehaviour
 		pet.Level[0] = 1;
 		pet.Sound(lEnd, true);
 	}
-
-	public virtual void  Main()
-	{
-	}
 }

@@ -93,7 +93,7 @@ public class Level4 : MonoBehaviour
 
 	public Transform waterDust;
 
-	public float dTime;
+	public float dTime = 1.0f;
 
 	public ParticleSystem dustPart2;
 
@@ -112,11 +112,6 @@ public class Level4 : MonoBehaviour
 	public Transform popUp;
 
 	public Transform popUp2;
-
-	public Level4()
-	{
-		this.dTime = 1.0f;
-	}
 
 	public virtual void Start()
 	{
@@ -226,7 +221,7 @@ public class Level4 : MonoBehaviour
 	/// </summary>
 	public virtual void dragDuster()
 	{
-		if (!(this.time < 1f))
+		if (this.time >= 1f)
 		{
 			pet.Enable(this.Duster, false);
 			pet.Enable(this.Btns[1], true);
@@ -265,7 +260,7 @@ public class Level4 : MonoBehaviour
 			int hit = pet.checkHit(this.Dust2[i], this.Duster);
 			if (hit == 1)
 			{
-				if (!(this.Dust2[i].GetComponent<CanvasGroup>().alpha <= 0f))
+				if (this.Dust2[i].GetComponent<CanvasGroup>().alpha > 0f)
 				{
 					this.dustPart.Emit(1);
 				}
@@ -289,7 +284,7 @@ public class Level4 : MonoBehaviour
 
 	public virtual void dragSpray()
 	{
-		if (!(this.time < 1f))
+		if (this.time >= 1f)
 		{
 			this.waterPart.Stop();
 			pet.Enable(this.Spray, false);
@@ -325,7 +320,7 @@ public class Level4 : MonoBehaviour
 
 	public virtual void dragTowel()
 	{
-		if (!(this.time < 1f))
+		if (this.time >= 1f)
 		{
 			pet.Enable(this.Towel, false);
 			pet.Enable(this.Btns[2], false);
@@ -379,7 +374,7 @@ public class Level4 : MonoBehaviour
 	/// </summary>
 	public virtual void dragMob()
 	{
-		if (!(this.time < 1f))
+		if (this.time >= 1f)
 		{
 			pet.Enable(this.Mob, false);
 			pet.Enable(this.Btns[3], false);
