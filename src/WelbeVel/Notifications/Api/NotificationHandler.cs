@@ -152,9 +152,9 @@ namespace WelbeVel.Notifications.Api
             Debug.Log("OnRemoteNotificationClickedEvent - Notification : " + notification.Title + " " + notification.Text);
         }
 
-        void OnRemoteFinishedRegister(string arg1, string arg2)
+        void OnRemoteFinishedRegister(string deviceToken, string error)
         {
-            Debug.Log("OnRemoteFinishedRegister - devicetoken : " + arg1 + " || error : " + arg2);
+            Debug.Log("OnRemoteFinishedRegister - devicetoken : " + deviceToken + " || error : " + error);
         }
 
         void OnLocalNotificationReceivedEvent(Notification notification)
