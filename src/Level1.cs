@@ -132,9 +132,9 @@ public class Level1 : MonoBehaviour
 		pet.reScale(dustbin.gameObject, 1.2f);
 	}
 
-	public virtual void  objVisi(Transform n)
+	public virtual void  objVisi(Transform obj)
 	{
-		pet.Enable(n, true);
+		pet.Enable(obj, true);
 		pet.reScale(popUp.gameObject, 2f);
 		pet.Drag(popUp, true);
 	}

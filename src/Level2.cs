@@ -78,9 +78,9 @@ public class Level2 : MonoBehaviour
 		pet.reScale(dustbin.gameObject,1.2f);
 	}
 	
-	public virtual void objVisi(Transform actor)
+	public virtual void objVisi(Transform obj)
 	{
-		pet.Enable(actor, true);
+		pet.Enable(obj, true);
 		pet.reScale(popUp.gameObject,2);
 		pet.Drag(popUp, true);
 	}

@@ -74,8 +74,8 @@ public class Level3 : MonoBehaviour {
 		pet.reScale (dustbin.gameObject, 1.2f);
 	}
 
-	public virtual void objVisi (Transform hit){
-		pet.Enable(hit, true);
+	public virtual void objVisi (Transform obj){
+		pet.Enable(obj, true);
 		pet.reScale (popUp.gameObject, 2);
 		pet.Drag (popUp, true);
 	}

@@ -129,9 +129,9 @@ public class Level4 : MonoBehaviour
 		pet.reScale(this.dustbin.gameObject, 1.2f);
 	}
 
-	public virtual void objVisi(Transform n)
+	public virtual void objVisi(Transform obj)
 	{
-		pet.Enable(n, true);
+		pet.Enable(obj, true);
 		pet.reScale(this.popUp.gameObject, 2.0f);
 		pet.Drag(this.popUp, true);
 	}
