@@ -167,8 +167,8 @@ public class Level1 : MonoBehaviour
 	{
 		// A return of 1 means a hit in the bin. Any other result snaps the item back to where
 		// bDragItem recorded it.
-		int h = pet.checkHit(Hit, dItems[ex]);
-		if (h == 1)
+		int hit = pet.checkHit(Hit, dItems[ex]);
+		if (hit == 1)
 		{
 			count = count + 1;
 			pet.Enable(dItems[ex], false);
@@ -230,18 +230,18 @@ public class Level1 : MonoBehaviour
 		}
 		else
 		{
-			float a = Dust2[0].GetComponent<CanvasGroup>().alpha;
-			float b = Dust2[1].GetComponent<CanvasGroup>().alpha;
-			float c = Dust2[2].GetComponent<CanvasGroup>().alpha;
-			float d = Dust2[3].GetComponent<CanvasGroup>().alpha;
-			float e = Dust2[4].GetComponent<CanvasGroup>().alpha;
-			float f = Dust2[5].GetComponent<CanvasGroup>().alpha;
-			float g = Dust2[6].GetComponent<CanvasGroup>().alpha;
-			float h = Dust2[7].GetComponent<CanvasGroup>().alpha;
-			float i = Dust2[8].GetComponent<CanvasGroup>().alpha;
+			float alpha0 = Dust2[0].GetComponent<CanvasGroup>().alpha;
+			float alpha1 = Dust2[1].GetComponent<CanvasGroup>().alpha;
+			float alpha2 = Dust2[2].GetComponent<CanvasGroup>().alpha;
+			float alpha3 = Dust2[3].GetComponent<CanvasGroup>().alpha;
+			float alpha4 = Dust2[4].GetComponent<CanvasGroup>().alpha;
+			float alpha5 = Dust2[5].GetComponent<CanvasGroup>().alpha;
+			float alpha6 = Dust2[6].GetComponent<CanvasGroup>().alpha;
+			float alpha7 = Dust2[7].GetComponent<CanvasGroup>().alpha;
+			float alpha8 = Dust2[8].GetComponent<CanvasGroup>().alpha;
 			// Progress is one minus the mean alpha of the nine dust patches, so all nine at 0
 			// gives 1 and all at 1 gives 0. Only Dust2[0..8] count here.
-			float average = (a + b + c + d + e + f + g + h + i) / 9;
+			float average = (alpha0 + alpha1 + alpha2 + alpha3 + alpha4 + alpha5 + alpha6 + alpha7 + alpha8) / 9;
 			float cleaned = 1 - average;
 			pet.Visible(dustLoader, true);
 			time = cleaned;
@@ -323,17 +323,17 @@ public class Level1 : MonoBehaviour
 		}
 		else
 		{
-			float a = Dust[0].GetComponent<CanvasGroup>().alpha;
-			float b = Dust[1].GetComponent<CanvasGroup>().alpha;
-			float c = Dust[2].GetComponent<CanvasGroup>().alpha;
-			float d = Dust[3].GetComponent<CanvasGroup>().alpha;
-			float e = Dust[4].GetComponent<CanvasGroup>().alpha;
-			float f = Dust[5].GetComponent<CanvasGroup>().alpha;
-			float g = Dust[6].GetComponent<CanvasGroup>().alpha;
-			float h = Dust[7].GetComponent<CanvasGroup>().alpha;
+			float alpha0 = Dust[0].GetComponent<CanvasGroup>().alpha;
+			float alpha1 = Dust[1].GetComponent<CanvasGroup>().alpha;
+			float alpha2 = Dust[2].GetComponent<CanvasGroup>().alpha;
+			float alpha3 = Dust[3].GetComponent<CanvasGroup>().alpha;
+			float alpha4 = Dust[4].GetComponent<CanvasGroup>().alpha;
+			float alpha5 = Dust[5].GetComponent<CanvasGroup>().alpha;
+			float alpha6 = Dust[6].GetComponent<CanvasGroup>().alpha;
+			float alpha7 = Dust[7].GetComponent<CanvasGroup>().alpha;
 			// Towel progress averages eight Dust alphas. The hit loop indexes water with the same
 			// j, so water must be at least as long as Dust.
-			float average = (a + b + c + d + e + f + g + h) / 8;
+			float average = (alpha0 + alpha1 + alpha2 + alpha3 + alpha4 + alpha5 + alpha6 + alpha7) / 8;
 			float cleaned = 1 - average;
 			pet.Visible(towLoader, true);
 			time = cleaned;

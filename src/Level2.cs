@@ -169,17 +169,17 @@ public class Level2 : MonoBehaviour
 			pet.Enable(Btns[0],false);
 			pet.Visible(dustLoader,false);
 		} else {
-			float p = Dust2[0].GetComponent<CanvasGroup>().alpha;
-			float q = Dust2[1].GetComponent<CanvasGroup>().alpha;
-			float r = Dust2[2].GetComponent<CanvasGroup>().alpha;
-			float s = Dust2[3].GetComponent<CanvasGroup>().alpha;
-			float t = Dust2[4].GetComponent<CanvasGroup>().alpha;
-			float u = Dust2[5].GetComponent<CanvasGroup>().alpha;
-			float v = Dust2[6].GetComponent<CanvasGroup>().alpha;
+			float alpha0 = Dust2[0].GetComponent<CanvasGroup>().alpha;
+			float alpha1 = Dust2[1].GetComponent<CanvasGroup>().alpha;
+			float alpha2 = Dust2[2].GetComponent<CanvasGroup>().alpha;
+			float alpha3 = Dust2[3].GetComponent<CanvasGroup>().alpha;
+			float alpha4 = Dust2[4].GetComponent<CanvasGroup>().alpha;
+			float alpha5 = Dust2[5].GetComponent<CanvasGroup>().alpha;
+			float alpha6 = Dust2[6].GetComponent<CanvasGroup>().alpha;
 			// Progress is the share of dust already removed: the mean alpha of the first seven
 			// Dust2 panels, inverted. If they average 0.3, time becomes 0.7. Any panel past index
 			// 6 is wiped by the loop below but never counted here.
-			float average = (p + q + r + s + t + u + v) / 7;
+			float average = (alpha0 + alpha1 + alpha2 + alpha3 + alpha4 + alpha5 + alpha6) / 7;
 			float cleaned = 1 - average;
 			pet.Visible (dustLoader, true);
 			time = cleaned;
@@ -256,17 +256,17 @@ public class Level2 : MonoBehaviour
 			pet.Enable(Btns[3],true);
 			pet.Visible(towLoader,false);
 		} else {
-			float o = Dust[0].GetComponent<CanvasGroup>().alpha;
-			float p = Dust[1].GetComponent<CanvasGroup>().alpha;
-			float q = Dust[2].GetComponent<CanvasGroup>().alpha;
-			float r = Dust[3].GetComponent<CanvasGroup>().alpha;
-			float s = Dust[4].GetComponent<CanvasGroup>().alpha;
-			float t = Dust[5].GetComponent<CanvasGroup>().alpha;
-			float u = Dust[6].GetComponent<CanvasGroup>().alpha;
-			float v = Dust[7].GetComponent<CanvasGroup>().alpha;
+			float alpha0 = Dust[0].GetComponent<CanvasGroup>().alpha;
+			float alpha1 = Dust[1].GetComponent<CanvasGroup>().alpha;
+			float alpha2 = Dust[2].GetComponent<CanvasGroup>().alpha;
+			float alpha3 = Dust[3].GetComponent<CanvasGroup>().alpha;
+			float alpha4 = Dust[4].GetComponent<CanvasGroup>().alpha;
+			float alpha5 = Dust[5].GetComponent<CanvasGroup>().alpha;
+			float alpha6 = Dust[6].GetComponent<CanvasGroup>().alpha;
+			float alpha7 = Dust[7].GetComponent<CanvasGroup>().alpha;
 			// Same as the duster but averaged over all eight Dust panels. The towel's progress
 			// reads only Dust alpha, so leftover water does not hold the bar back.
-			float average = (o + p + q + r + s + t + u + v) / 8;
+			float average = (alpha0 + alpha1 + alpha2 + alpha3 + alpha4 + alpha5 + alpha6 + alpha7) / 8;
 			float cleaned = 1 - average;
 			pet.Visible (towLoader, true);
 			time = cleaned;
