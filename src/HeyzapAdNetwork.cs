@@ -153,19 +153,19 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
     public bool IsInterstitialAdAvailable(string tag)
     {
         // Stays false when no handler instance exists yet.
-        bool r = false;
+        bool available = false;
         if (Check())
         {
             // A null or empty tag selects the untagged handler overload; any other tag is passed
             // through unchanged.
             if (tag == null || tag.Equals(string.Empty))
             {
-                r = _handler.IsInterstitialAvailable();
-                return r;
+                available = _handler.IsInterstitialAvailable();
+                return available;
             }
-            r = _handler.IsInterstitialAvailable(tag);
+            available = _handler.IsInterstitialAvailable(tag);
         }
-        return r;
+        return available;
     }
 
     public void PreloadInterstitialAd()
@@ -276,19 +276,19 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
 
     public bool IsRewardedVideoAvailable(string tag)
     {
-        bool r = false;
+        bool available = false;
         if (Check())
         {
             // Same tag rule as the interstitial calls. The answer is false while no handler is
             // bound.
             if (tag == null || tag.Equals(string.Empty))
             {
-                r = _handler.IsRewardedVideoAvailable();
-                return r;
+                available = _handler.IsRewardedVideoAvailable();
+                return available;
             }
-            r = _handler.IsRewardedVideoAvailable(tag);
+            available = _handler.IsRewardedVideoAvailable(tag);
         }
-        return r;
+        return available;
     }
 
     public void PreloadRewardedVideoAd()
@@ -414,8 +414,8 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
 
         HeyzapHandler handler = HeyzapHandler.Instance;
 
-        bool r = handler != null;
-        if (r)
+        bool bound = handler != null;
+        if (bound)
         {
             // This must be assigned before the Subscribe calls below. Each of them calls Check()
             // again, which returns early only because _handler is already set; if this moved after
@@ -429,6 +429,6 @@ public class HeyzapAdNetwork : IAdNetwork, IAdNetworkInit, IBannerAd, IBannerAdE
             SubscribeRewardedVideoEvents();
         }
 
-        return r;
+        return bound;
     }
 }
